@@ -1,0 +1,53 @@
+using System.Text;
+using Autodesk.AutoCADApps.PropertyManagement;
+using Autodesk.AutoCAD.DatabaseServices;
+
+namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
+{
+    /// <summary>
+    /// The property provider class for the Polyline opm property.
+    /// </summary>
+    /// 
+    public class PolylinePropertyProvider : _GSimplePropertyProvider<PolylineProperties, Polyline>
+    {
+        #region Constructors...
+
+        /// <summary>
+        /// The constructor.
+        /// </summary>
+        /// <param name="obj1">First input.</param>
+        /// <param name="obj2">Second input.</param>
+        /// <param name="parentProvider">An input of an IPropertyProvider.</param>
+        /// 
+        public PolylinePropertyProvider(object obj1, object obj2, IPropertyProvider parentProvider)
+            : base(obj1, obj2, parentProvider)
+        {
+        }
+
+        /// <summary>
+        /// The default constructor.
+        /// </summary>
+        ///
+        public PolylinePropertyProvider()
+            : base()
+        {
+        }
+
+        #endregion
+
+        #region Protected And Private Methods...
+
+        /// <summary>
+        /// Gets the localized string.
+        /// </summary>
+        /// 
+        /// <returns>The string.</returns>
+        /// 
+        protected override string getLocalString()
+        {
+            return StringResourceManager.GetString("Polyline.Name");
+        }
+
+        #endregion
+    }
+}
