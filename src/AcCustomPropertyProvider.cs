@@ -4,6 +4,7 @@ using Autodesk.AutoCAD.Runtime;
 
 using Autodesk.AutoCADApps.PropertyManagement;
 using Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders;
+using Leader = Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders.Leader;
 
 /// <summary>
 /// Loaded as an AutoCAD extension application. Initialize runs when the plug-in loads and Terminate

@@ -143,6 +143,21 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
             return areEqual;
         }
 
+        /// <summary>
+        /// Gets the entity enumerators of both records; false, with none left open, when either
+        /// can't be had.
+        /// </summary>
+        private bool getIterators(BlockTableRecord btr1, BlockTableRecord btr2, out BlockTableRecordEnumerator iter1, out BlockTableRecordEnumerator iter2)
+        {
+            iter1 = btr1.GetEnumerator();
+            iter2 = btr2.GetEnumerator();
+            if (null != iter1 && null != iter2)
+                return true;
+
+            disposeOfIterators(iter1, iter2);
+            return false;
+        }
+
         private void disposeOfIterators(BlockTableRecordEnumerator iter1, BlockTableRecordEnumerator iter2)
         {
             PropertyUtilities.disposeOfObject(iter1);

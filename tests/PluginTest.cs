@@ -1,0 +1,59 @@
+using System;
+using System.Linq;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCADApps.PropertyManagement;
+using Xunit;
+
+// The manager is one instance for the process, so tests that load and unload the plug-in run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CustomPropertyManagement.Tests
+{
+    /// <summary>Loads the plug-in as the host does for each test, and unloads it after.</summary>
+    public abstract class PluginTest : IDisposable
+    {
+        protected readonly AcCustomPropertyProvider Plugin = new AcCustomPropertyProvider();
+        protected readonly Database Drawing1 = new Database(), Drawing2 = new Database();
+
+        protected PluginTest()
+        {
+            Plugin.Initialize();
+        }
+
+        public void Dispose()
+        {
+            Plugin.Terminate();
+        }
+
+        protected static IPropertyProvider Provider(object obj1, object obj2)
+        {
+            return PropertyProviderManager.getInstance().createProvider(obj1, obj2, "first", "second", null);
+        }
+
+        /// <summary>Puts each object into its own drawing and asks the manager for the pair by id.</summary>
+        protected IPropertyProvider Compare(DBObject obj1, DBObject obj2)
+        {
+            return Provider(Drawing1.AddDBObject(obj1), Drawing2.AddDBObject(obj2));
+        }
+
+        protected static IPropertyDescriptor Property(IPropertyProvider provider, string name)
+        {
+            return provider.Properties.Single(property => property.Name == name);
+        }
+
+        protected static object First(IPropertyProvider provider, string name)
+        {
+            return provider.getFirstValue(Property(provider, name));
+        }
+
+        protected static object Second(IPropertyProvider provider, string name)
+        {
+            return provider.getSecondValue(Property(provider, name));
+        }
+
+        protected static string[] Names(IPropertyProvider provider)
+        {
+            return provider.Properties.Select(property => property.Name).ToArray();
+        }
+    }
+}
