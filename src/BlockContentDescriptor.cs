@@ -83,9 +83,9 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
             }
 
             if (blockRef.Annotative != AnnotativeStates.False)
-                return getNonAnnotativeScale(blockRef);
+                return getAnnotativeScale(blockRef);
 
-            return getAnnotativeScale(blockRef);
+            return getNonAnnotativeScale(blockRef);
         }
 
         /// <summary>

@@ -71,10 +71,7 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
         }
     }
 
-    /// <summary>
-    /// The provider is typed on Face, while the factory below registers it for PolyFaceMesh.
-    /// </summary>
-    public class PolyfaceMeshPropertyProvider : _GSimplePropertyProvider<PolyfaceMeshProperties, Face>
+    public class PolyfaceMeshPropertyProvider : _GSimplePropertyProvider<PolyfaceMeshProperties, PolyFaceMesh>
     {
         /// <summary>
         /// Constructor.

@@ -70,10 +70,7 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
         }
     }
 
-    /// <summary>
-    /// The provider is typed on Face, while the factory below registers it for PolygonMesh.
-    /// </summary>
-    public class PolygonMeshPropertyProvider : _GSimplePropertyProvider<PolygonMeshProperties, Face>
+    public class PolygonMeshPropertyProvider : _GSimplePropertyProvider<PolygonMeshProperties, PolygonMesh>
     {
         /// <summary>
         /// Constructor.

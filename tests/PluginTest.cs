@@ -51,6 +51,14 @@ namespace CustomPropertyManagement.Tests
             return provider.getSecondValue(Property(provider, name));
         }
 
+        /// <summary>Adds an entry under the key to the dictionary of that id.</summary>
+        protected static void AddEntry(ObjectId dictionaryId, string key)
+        {
+            TransactionManager tm = PropertyUtilities.getTransactionManager(dictionaryId);
+            using (Transaction trans = tm.StartTransaction())
+                ((DBDictionary)tm.GetObject(dictionaryId, OpenMode.ForRead, false, false)).SetAt(key, new DBDictionary());
+        }
+
         protected static string[] Names(IPropertyProvider provider)
         {
             return provider.Properties.Select(property => property.Name).ToArray();

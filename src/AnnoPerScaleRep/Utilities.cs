@@ -11,7 +11,7 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders.AnnoPe
         private Utilities() { }
         
         /// <summary>
-        /// True when the object is annotative, or when it carries the context of the current
+        /// True when the object is not annotative, or when it carries the context of the current
         /// annotation scale. Non-DBObject input returns false.
         /// </summary>
         public static bool doesEntitySupportCannoscale(object obj)
@@ -19,8 +19,8 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders.AnnoPe
             if (obj is DatabaseServices.DBObject)
             {
                 DatabaseServices.DBObject dbObj  = obj as DatabaseServices.DBObject;
-                // Any annotative state other than False counts as support, with no context lookup.
-                if (dbObj.Annotative != DatabaseServices.AnnotativeStates.False)
+                // Any annotative state other than True counts as support, with no context lookup.
+                if (dbObj.Annotative != DatabaseServices.AnnotativeStates.True)
                     return true;
 
                 DatabaseServices.Database database = dbObj.Database;
