@@ -16,8 +16,6 @@ namespace CustomPropertyManagement.Tests
     /// <summary>One test for each job of the plug-in, run as the host runs it.</summary>
     public class JobTests : PluginTest
     {
-        private static readonly Point3d Origin = new Point3d(0, 0, 0);
-
         [Fact]
         public void Job01_LoadRegistersEveryFactoryAndUnloadRemovesThem()
         {
@@ -458,49 +456,6 @@ namespace CustomPropertyManagement.Tests
             Assert.IsType<DisposableCollectionPropertyProvider>(attributeProvider);
             Assert.Equal(2, attributeProvider.Properties.Count);
             Assert.True(attributeProvider.arePropertiesEquivalent());
-        }
-
-        private const string Unsupported = "Entity does not have a representation that is scalable.";
-
-        private static BlockReference Reference(Database drawing, UnitsValue units)
-        {
-            BlockTableRecord block = new BlockTableRecord { Units = units };
-            return new BlockReference(new Point3d(1, 2, 3), drawing.AddDBObject(block));
-        }
-
-        private static BlockTableRecord Block(Database drawing, params double[] textHeights)
-        {
-            BlockTableRecord block = new BlockTableRecord { Name = "B" };
-            drawing.AddDBObject(block);
-            foreach (double height in textHeights)
-                block.AppendEntity(new DBText { Height = height });
-            return block;
-        }
-
-        private static Autodesk.AutoCAD.DatabaseServices.Leader Leader(bool splined)
-        {
-            var leader = new Autodesk.AutoCAD.DatabaseServices.Leader { IsSplined = splined, HasArrowHead = true };
-            leader.ArrowheadType = splined ? (int)ArrowheadType.ArrowDot : (int)ArrowheadType.ArrowOpen;
-            leader.AppendVertex(Origin);
-            leader.AppendVertex(new Point3d(4, 3, 0));
-            return leader;
-        }
-
-        private static Mline Mline(params Point3d[] vertices)
-        {
-            Mline mline = new Mline();
-            foreach (Point3d vertex in vertices)
-                mline.AppendSegment(vertex);
-            return mline;
-        }
-
-        private static Table Table(params string[] texts)
-        {
-            Table table = new Table();
-            table.SetSize(1, texts.Length);
-            for (int column = 0; column < texts.Length; column++)
-                table.Cells[0, column].TextString = texts[column];
-            return table;
         }
     }
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using Autodesk.AutoCAD.Geometry;
+using Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders.Leader;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCADApps.PropertyManagement;
 using Xunit;
@@ -13,6 +15,7 @@ namespace CustomPropertyManagement.Tests
     public abstract class PluginTest : IDisposable
     {
         protected readonly AcCustomPropertyProvider Plugin = new AcCustomPropertyProvider();
+        protected static readonly Point3d Origin = new Point3d(0, 0, 0);
         protected readonly Database Drawing1 = new Database(), Drawing2 = new Database();
 
         protected PluginTest()
@@ -62,6 +65,49 @@ namespace CustomPropertyManagement.Tests
         protected static string[] Names(IPropertyProvider provider)
         {
             return provider.Properties.Select(property => property.Name).ToArray();
+        }
+
+        protected const string Unsupported = "Entity does not have a representation that is scalable.";
+
+        protected static BlockReference Reference(Database drawing, UnitsValue units)
+        {
+            BlockTableRecord block = new BlockTableRecord { Units = units };
+            return new BlockReference(new Point3d(1, 2, 3), drawing.AddDBObject(block));
+        }
+
+        protected static BlockTableRecord Block(Database drawing, params double[] textHeights)
+        {
+            BlockTableRecord block = new BlockTableRecord { Name = "B" };
+            drawing.AddDBObject(block);
+            foreach (double height in textHeights)
+                block.AppendEntity(new DBText { Height = height });
+            return block;
+        }
+
+        protected static Autodesk.AutoCAD.DatabaseServices.Leader Leader(bool splined)
+        {
+            var leader = new Autodesk.AutoCAD.DatabaseServices.Leader { IsSplined = splined, HasArrowHead = true };
+            leader.ArrowheadType = splined ? (int)ArrowheadType.ArrowDot : (int)ArrowheadType.ArrowOpen;
+            leader.AppendVertex(Origin);
+            leader.AppendVertex(new Point3d(4, 3, 0));
+            return leader;
+        }
+
+        protected static Mline Mline(params Point3d[] vertices)
+        {
+            Mline mline = new Mline();
+            foreach (Point3d vertex in vertices)
+                mline.AppendSegment(vertex);
+            return mline;
+        }
+
+        protected static Table Table(params string[] texts)
+        {
+            Table table = new Table();
+            table.SetSize(1, texts.Length);
+            for (int column = 0; column < texts.Length; column++)
+                table.Cells[0, column].TextString = texts[column];
+            return table;
         }
     }
 }
