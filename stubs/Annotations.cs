@@ -115,6 +115,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public enum AttachmentPoint
     {
+        BaseLeft = 0,
         TopLeft = 1,
         TopCenter = 2,
         MiddleCenter = 5,
