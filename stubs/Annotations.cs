@@ -117,7 +117,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         BaseLeft = 0,
         TopLeft = 1,
-        TopCenter = 2,
         MiddleCenter = 5,
         BottomRight = 9,
     }

@@ -68,7 +68,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public enum OpenMode
     {
         ForRead,
-        ForWrite,
     }
 
     public class TransactionManager
@@ -228,10 +227,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public enum UnitsValue
     {
         Undefined = 0,
-        Inches = 1,
-        Feet = 2,
         Millimeters = 4,
-        Centimeters = 5,
         Meters = 6,
     }
 
@@ -239,10 +235,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         private static readonly Dictionary<UnitsValue, double> s_metres = new Dictionary<UnitsValue, double>
         {
-            { UnitsValue.Inches, 0.0254 },
-            { UnitsValue.Feet, 0.3048 },
             { UnitsValue.Millimeters, 0.001 },
-            { UnitsValue.Centimeters, 0.01 },
             { UnitsValue.Meters, 1.0 },
         };
 

@@ -37,8 +37,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
             EndPoint = endPoint;
         }
 
-        public Point3d StartPoint { get; set; }
-        public Point3d EndPoint { get; set; }
+        public Point3d StartPoint { get; }
+        public Point3d EndPoint { get; }
 
         public override double Length { get { return StartPoint.DistanceTo(EndPoint); } }
     }

@@ -68,24 +68,19 @@ namespace Autodesk.AutoCAD.Geometry
 
     public readonly record struct Scale3d(double X, double Y, double Z);
 
+    /// <summary>A plane; only its normal takes part in the angles measured on it.</summary>
     public class Plane
     {
         public Plane(Point3d origin, Vector3d normal)
         {
-            Origin = origin;
             Normal = normal;
         }
-
-        public Point3d Origin { get; }
 
         public Vector3d Normal { get; }
     }
 
     public class Point3dCollection : List<Point3d>
     {
-        public Point3dCollection() { }
-
-        public Point3dCollection(IEnumerable<Point3d> points) : base(points) { }
     }
 
     public readonly record struct Extents3d(Point3d MinPoint, Point3d MaxPoint);

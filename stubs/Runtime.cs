@@ -16,7 +16,6 @@ namespace Autodesk.AutoCAD.Runtime
         InvalidIndex,
         NoActiveTransactions,
         NonPlanarEntity,
-        WrongObjectType,
     }
 
     /// <summary>The host's exception, carrying the status of the failed call.</summary>
