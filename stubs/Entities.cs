@@ -35,6 +35,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             StartPoint = startPoint;
             EndPoint = endPoint;
+            GeometricExtents = new Extents3d(
+                new Point3d(Math.Min(startPoint.X, endPoint.X), Math.Min(startPoint.Y, endPoint.Y), Math.Min(startPoint.Z, endPoint.Z)),
+                new Point3d(Math.Max(startPoint.X, endPoint.X), Math.Max(startPoint.Y, endPoint.Y), Math.Max(startPoint.Z, endPoint.Z)));
         }
 
         public Point3d StartPoint { get; }

@@ -124,14 +124,17 @@ namespace CustomPropertyManagement.Tests
         [Fact]
         public void Job05_BlocksMatchWhenTheirEntitiesMatchOneByOne()
         {
-            BlockTableRecord block = Block(Drawing1, 2.5, 3.5);
-            IPropertyProvider provider = Provider(block.ObjectId, Block(Drawing2, 2.5, 3.5).ObjectId);
+            BlockTableRecord block = Block(Drawing1, 2.5, 3.5), other = Block(Drawing2, 2.5, 3.5);
+            block.AppendEntity(new Line(Origin, new Point3d(3, 4, 0)));
+            other.AppendEntity(new Line(Origin, new Point3d(3, 4, 0)));
+            IPropertyProvider provider = Provider(block.ObjectId, other.ObjectId);
             Assert.Equal(new[] { "BlockTableRecordContent" }, Names(provider));
             Assert.Equal("Block", provider.Name);
             Assert.True(provider.arePropertiesEquivalent());
 
             Assert.False(Provider(block.ObjectId, Block(Drawing2, 2.5, 4.5).ObjectId).arePropertiesEquivalent());
-            Assert.False(Provider(block.ObjectId, Block(Drawing2, 2.5, 3.5, 4.5).ObjectId).arePropertiesEquivalent());
+            other.AppendEntity(new DBText { Height = 4.5 });
+            Assert.False(Provider(block.ObjectId, other.ObjectId).arePropertiesEquivalent());
 
             BlockTableRecord xref = Block(Drawing2, 2.5, 3.5);
             xref.IsFromExternalReference = true;
@@ -154,6 +157,8 @@ namespace CustomPropertyManagement.Tests
             Assert.Equal(new[] { "StartPoint", "EndPoint" }, Names(provider));
             Assert.True(provider.arePropertiesEquivalent());
             Assert.Equal(5.0, First(Provider(new Line(Origin, new Point3d(3, 4, 0)), new Line(Origin, Origin)), "Length"));
+            Assert.True(Compare(new Line(Origin, new Point3d(6, 8, 0)), new Line(Origin, new Point3d(6, 8, 0))).arePropertiesEquivalent());
+            Assert.False(Compare(new Line(Origin, new Point3d(6, 8, 0)), new Line(new Point3d(1, 0, 0), new Point3d(7, 8, 0))).arePropertiesEquivalent());
         }
 
         [Fact]

@@ -69,8 +69,9 @@ namespace Autodesk.AutoCADApps.PropertyManagement
     {
         internal ClassDescriptor(Type type)
         {
+            // What DBObject declares says which object this is and where it is kept, not what it looks like.
             foreach (PropertyInfo property in type.GetProperties(BindingFlags.Public | BindingFlags.Instance))
-                if (property.CanRead && property.GetIndexParameters().Length == 0)
+                if (property.CanRead && property.GetIndexParameters().Length == 0 && property.DeclaringType != typeof(DBObject))
                     LocalizableProperties.Add(new MemberPropertyDescriptor(property));
         }
 
