@@ -25,8 +25,7 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
             if(iLocIdx >= 0 )
             {
                 m_propDesc = ownerdrawnClsDesc.LocalizableProperties[iLocIdx] as PropertyDescriptor;
-                // Values are compared as doubles, whatever the member's own compare type is.
-                CompareType = CompareType.Double;			            
+                CompareType = m_propDesc.CompareType;
                 DisplayName = m_propDesc.DisplayName;
                 Description = m_propDesc.Description;
                 EditorType = m_propDesc.EditorType;

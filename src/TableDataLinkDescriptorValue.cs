@@ -89,8 +89,9 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
                 if (thisTableDataLinks.Count != pTableDataLinks.Count)
                     return false;
 
-                // The loop bounds come from this table only; a table with fewer rows or columns
-                // would be indexed out of range.
+                if (Table.Rows.Count != p.Table.Rows.Count || Table.Columns.Count != p.Table.Columns.Count)
+                    return false;
+
                 for (int rCnt = 0; rCnt < Table.Rows.Count; rCnt++)
                 {
                     for (int cCnt = 0; cCnt < Table.Columns.Count; cCnt++)

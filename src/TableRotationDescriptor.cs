@@ -37,13 +37,11 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
             if (ClassValidator.isDerivedFrom(obj, typeof(Table)))
             {
                 Table table = obj as Table;
-                // The angle is measured from the table's Direction to the world X axis. GetAngleTo
-                // gives a value from 0 to pi, so clockwise and counter-clockwise turns of the same
-                // size read the same. For example, a direction of (0,-1,0) gives pi/2, the same as
-                // (0,1,0).
+                // The angle is measured counter-clockwise from the world X axis to the table's
+                // Direction, from 0 to 2 pi. For example, a direction of (0,-1,0) gives 3 pi/2.
                 Vector3d normal = table.Direction;
-                Vector3d xAxis = new Vector3d(1, 0, 0);
-                double ret = normal.GetAngleTo(xAxis);
+                Vector3d zAxis = new Vector3d(0, 0, 1);
+                double ret = normal.AngleOnPlane(new Plane(new Point3d(0, 0, 0), zAxis));
                 return ret;
             }
             return null;

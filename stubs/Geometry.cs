@@ -42,13 +42,6 @@ namespace Autodesk.AutoCAD.Geometry
             return new Vector3d(X / length, Y / length, Z / length);
         }
 
-        /// <summary>The angle between the two vectors, from 0 to pi.</summary>
-        public double GetAngleTo(Vector3d vector)
-        {
-            double cos = Dot(vector) / (Length * vector.Length);
-            return Math.Acos(Math.Max(-1.0, Math.Min(1.0, cos)));
-        }
-
         /// <summary>
         /// The angle of the vector's projection on the plane, from 0 to 2 pi, counter-clockwise
         /// about the plane's normal from the plane's X axis (the arbitrary-axis rule: world X for

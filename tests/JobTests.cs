@@ -276,6 +276,8 @@ namespace CustomPropertyManagement.Tests
             Assert.True(provider.isPropertyEquivalent(Property(provider, "TableContent")));
             Assert.True(provider.isPropertyEquivalent(Property(provider, "CellDataLink")));
             Assert.Equal(Math.PI / 2, First(provider, "TableRotation"));
+            second.Direction = new Vector3d(0, -1, 0);
+            Assert.Equal(3 * Math.PI / 2, (double)Second(provider, "TableRotation"), 12);
             Assert.Equal(new object[] { 12.0, 3.0, true, false, false, true },
                          new[] { First(provider, "TableBreakHeight"), First(provider, "TableBreakSpacing"),
                                  First(provider, "TableBreakOptionRepeatToLabels"), First(provider, "TableBreakOptionRepeatBottomLabels"),
@@ -395,6 +397,8 @@ namespace CustomPropertyManagement.Tests
             Assert.Equal("CAD:313", provider.Name);
             Assert.Equal(AttachmentPoint.MiddleCenter, First(provider, "Justify"));
             Assert.False(provider.isPropertyEquivalent(Property(provider, "Justify")));
+            ClassDescriptor text = PropertyUtilities.loadClassDescriptor(typeof(DBText));
+            Assert.Equal(text.LocalizableProperties[text.findLocalizableMember("Justify")].CompareType, ((PropertyDescriptor)Property(provider, "Justify")).CompareType);
             Assert.True(provider.isPropertyEquivalent(Property(provider, "Position")));
         }
 

@@ -135,6 +135,11 @@ namespace CustomPropertyManagement.Tests
             Assert.True(provider.isPropertyEquivalent(dataLink));
             second.Cells[0, 1].DataLink = Drawing2.AddDBObject(new DBDictionary());
             Assert.False(provider.isPropertyEquivalent(dataLink));
+
+            Table wide = Table("a", "b"), narrow = Table("a");
+            wide.Cells[0, 0].DataLink = narrow.Cells[0, 0].DataLink = link;
+            IPropertyProvider sizes = Provider(wide, narrow);
+            Assert.False(sizes.isPropertyEquivalent(Property(sizes, "CellDataLink")));
         }
 
         // Multileader, leader, face and curves
