@@ -113,20 +113,20 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
                 UnitsValue dbUnits = blockDb.Insunits;
                 UnitsValue btrUnits = btr.Units;
 
-                double rno = 1.0;
+                double conversionFactor = 1.0;
 
                 // If either the block or the drawing has undefined units, the raw scale factors
                 // are kept.
                 if (btrUnits != UnitsValue.Undefined && dbUnits != UnitsValue.Undefined)
                 {
-                    rno = Autodesk.AutoCAD.DatabaseServices.UnitsConverter.GetConversionFactor(btrUnits, dbUnits);
+                    conversionFactor = Autodesk.AutoCAD.DatabaseServices.UnitsConverter.GetConversionFactor(btrUnits, dbUnits);
                     // A zero factor would divide by zero, so in that case the raw factors are kept
                     // as well.
-                    if (rno != 0.0)
+                    if (conversionFactor != 0.0)
                     {
-                        scX = scX / rno;
-                        scY = scY / rno;
-                        scZ = scZ / rno;
+                        scX = scX / conversionFactor;
+                        scY = scY / conversionFactor;
+                        scZ = scZ / conversionFactor;
                     }
                 }
                 // Commits after reading. On any error the transaction is aborted and the exception

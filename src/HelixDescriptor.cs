@@ -22,8 +22,8 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
             if (!ClassValidator.isDerivedFrom(obj, supportedClassType()))
                 return null;
             
-            Helix acadHatch = obj as Helix;
-            return getValue(acadHatch);
+            Helix acadHelix = obj as Helix;
+            return getValue(acadHelix);
         }
 
         public System.Type supportedClassType()

@@ -172,8 +172,8 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
             m_properties.Add(new MlineLengthDescriptor());
             // The vertex descriptor enumerates the Mline vertices through the generic vertices
             // helper.
-            _GGetVerticesPropertyDescriptorInt<Mline> vectorProperty = new _GGetVerticesPropertyDescriptorInt<Mline>("Vertices", new LocalizableString(StringResourceManager.Vertices));
-            m_properties.Add(vectorProperty);
+            _GGetVerticesPropertyDescriptorInt<Mline> verticesProperty = new _GGetVerticesPropertyDescriptorInt<Mline>("Vertices", new LocalizableString(StringResourceManager.Vertices));
+            m_properties.Add(verticesProperty);
         }
 
     }

@@ -39,9 +39,9 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
                 Table table = obj as Table;
                 // The angle is measured counter-clockwise from the world X axis to the table's
                 // Direction, from 0 to 2 pi. For example, a direction of (0,-1,0) gives 3 pi/2.
-                Vector3d normal = table.Direction;
+                Vector3d direction = table.Direction;
                 Vector3d zAxis = new Vector3d(0, 0, 1);
-                double ret = normal.AngleOnPlane(new Plane(new Point3d(0, 0, 0), zAxis));
+                double ret = direction.AngleOnPlane(new Plane(new Point3d(0, 0, 0), zAxis));
                 return ret;
             }
             return null;

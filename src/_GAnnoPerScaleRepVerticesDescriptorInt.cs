@@ -53,9 +53,9 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
         {
             var convertedCol = new AnnoPerScaleRep.Point3dCollection();
             // A single default Point3d instance is shared by every slot as the unsupported marker.
-            var unsuppoprtedMessageToken = new AnnoPerScaleRep.Point3d();
+            var unsupportedMessageToken = new AnnoPerScaleRep.Point3d();
 
-            AnnoPerScaleRep.Utilities.populateCollection(convertedCol,unsuppoprtedMessageToken, rawVertices.Count);
+            AnnoPerScaleRep.Utilities.populateCollection(convertedCol,unsupportedMessageToken, rawVertices.Count);
 
             return convertedCol;
         }
