@@ -95,8 +95,6 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
         /// </summary>
         private object getNonAnnotativeScale(BlockReference blockRef)
         {
-            Database db = HostApplicationServices.WorkingDatabase;
-            
             Scale3d sc = blockRef.ScaleFactors;
             double scX = sc.X;
             double scY = sc.Y;

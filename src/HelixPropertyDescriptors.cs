@@ -25,8 +25,7 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
                 return null;
 
             // The helix position is reported as its axis point.
-            Point3d pt = helix.GetAxisPoint();
-            return pt;
+            return helix.GetAxisPoint();
         }
     }
 

@@ -33,14 +33,12 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
                     return resource;
             }
             // Incorrect ID may cause this exception.
-            catch (System.Resources.MissingManifestResourceException ex)
+            catch (System.Resources.MissingManifestResourceException)
             {
-                string str = ex.Message;
             }
             // Localized String not found. 
-            catch (System.Resources.MissingSatelliteAssemblyException ex)
+            catch (System.Resources.MissingSatelliteAssemblyException)
             {
-                string str = ex.Message;
             }
             return name;
         }

@@ -82,8 +82,7 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
             // An exact type match is used, so subclasses of LoftedSurface do not get this row.
             if (TargetObject.GetType() == typeof(Autodesk.AutoCAD.DatabaseServices.LoftedSurface))
             {
-                string displayName = StringResourceManager.GetString("Surface.NumCrossSections");
-                m_properties.Add(new _GCOMPropertyDescriptor<LoftedSurface, Autodesk.AutoCAD.Interop.Common.AcadLoftedSurface>("NumCrossSections", new LocalizableString(displayName)));
+                m_properties.Add(new _GCOMPropertyDescriptor<LoftedSurface, Autodesk.AutoCAD.Interop.Common.AcadLoftedSurface>("NumCrossSections", new LocalizableString(StringResourceManager.GetString("Surface.NumCrossSections"))));
             }
 
             // Each surface kind gets only its own COM-backed rows; an exact type comparison means

@@ -35,8 +35,7 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
                 Table table = obj as Table;
                 // Only the height at break index 0 is read, so other break heights do not show in
                 // this property.
-                double breakHeight = table.GetBreakHeight(0);
-                return breakHeight;
+                return table.GetBreakHeight(0);
             }
             return null;
         }

@@ -34,8 +34,7 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
                 TableBreakOptions options = table.BreakOptions;
                 // The masked value equals the flag only when its bit is set, whatever else
                 // BreakOptions holds.
-                bool ret = (options & TableBreakOptions.AllowManualHeights) == TableBreakOptions.AllowManualHeights;
-                return ret;
+                return (options & TableBreakOptions.AllowManualHeights) == TableBreakOptions.AllowManualHeights;
             }
             return null;
         }

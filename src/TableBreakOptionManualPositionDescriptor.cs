@@ -34,8 +34,7 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
                 TableBreakOptions options = table.BreakOptions;
                 // A true result means only that this bit is set; it says nothing about the other
                 // break option flags.
-                bool ret = (options & TableBreakOptions.AllowManualPositions) == TableBreakOptions.AllowManualPositions;
-                return ret;
+                return (options & TableBreakOptions.AllowManualPositions) == TableBreakOptions.AllowManualPositions;
             }
             return null;
         }

@@ -34,8 +34,7 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
                 TableBreakOptions options = table.BreakOptions;
                 // Only this one bit is tested; the other break option flags have no effect on the
                 // result.
-                bool ret = (options & TableBreakOptions.RepeatBottomLabels) == TableBreakOptions.RepeatBottomLabels;
-                return ret;
+                return (options & TableBreakOptions.RepeatBottomLabels) == TableBreakOptions.RepeatBottomLabels;
             }
             return null;
         }

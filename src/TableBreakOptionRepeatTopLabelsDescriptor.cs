@@ -34,8 +34,7 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
                 TableBreakOptions options = table.BreakOptions;
                 // The mask is compared with the flag itself, so other set bits do not change the
                 // result.
-                bool ret = (options & TableBreakOptions.RepeatTopLabels) == TableBreakOptions.RepeatTopLabels;
-                return ret;
+                return (options & TableBreakOptions.RepeatTopLabels) == TableBreakOptions.RepeatTopLabels;
             }
             return null;
         }

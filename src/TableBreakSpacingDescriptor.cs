@@ -35,8 +35,7 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
             if (ClassValidator.isDerivedFrom(obj, typeof(Table)))
             {
                 Table table = obj as Table;
-                double spacing = table.GetBreakSpacing();
-                return spacing;
+                return table.GetBreakSpacing();
             }
             return null;
         }

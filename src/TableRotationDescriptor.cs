@@ -22,8 +22,7 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
             : base()
         {
             Name = "TableRotation";
-            LocalizableString locString = new LocalizableString(StringResourceManager.GetString("Table.Rotation"));
-            DisplayName = locString.LocalText;
+            DisplayName = new LocalizableString(StringResourceManager.GetString("Table.Rotation")).LocalText;
             Description = DisplayName;
             CompareType = CompareType.Double;
             UnitType = BuiltinType.Angle;
@@ -41,8 +40,7 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders
                 // Direction, from 0 to 2 pi. For example, a direction of (0,-1,0) gives 3 pi/2.
                 Vector3d direction = table.Direction;
                 Vector3d zAxis = new Vector3d(0, 0, 1);
-                double ret = direction.AngleOnPlane(new Plane(new Point3d(0, 0, 0), zAxis));
-                return ret;
+                return direction.AngleOnPlane(new Plane(new Point3d(0, 0, 0), zAxis));
             }
             return null;
         }

@@ -194,13 +194,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void Dispose() { }
     }
 
-    public readonly record struct DBDictionaryEntry(string Key, ObjectId Value)
-    {
-        public static implicit operator DictionaryEntry(DBDictionaryEntry entry)
-        {
-            return new DictionaryEntry(entry.Key, entry.Value);
-        }
-    }
+    public readonly record struct DBDictionaryEntry(string Key, ObjectId Value);
 
     public class DBDictionary : DBObject, IEnumerable<DBDictionaryEntry>
     {
@@ -217,11 +211,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public IEnumerator<DBDictionaryEntry> GetEnumerator() { return m_entries.GetEnumerator(); }
 
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
-    }
-
-    public static class HostApplicationServices
-    {
-        public static Database WorkingDatabase { get; set; }
     }
 
     public enum UnitsValue

@@ -39,29 +39,27 @@ namespace Autodesk.AutoCADApps.PropertyManagement.CustomPropertyProviders.Leader
             {
                 bool associative = false;
 
-                Leader leader = (Leader)(obj);
+                Leader leader = (Leader)obj;
                 // A transaction is opened so that the extension dictionary can be read; every path
                 // through the try ends in commit or abort and then dispose.
-                TransactionManager tm = PropertyUtilities.getTransactionManager(((DBObject)leader).ObjectId);
+                TransactionManager tm = PropertyUtilities.getTransactionManager(leader.ObjectId);
                 Transaction trans = PropertyUtilities.startTransaction(tm);
                 try
                 {
-                    ObjectId id = ((DBObject)leader).ExtensionDictionary;
+                    ObjectId id = leader.ExtensionDictionary;
 
                     // A Leader without an extension dictionary has an invalid id, so it is
                     // reported as not associative.
                     if (id.IsValid)
                     {
-                        object obj1 = tm.GetObject(id, OpenMode.ForRead, false, false);
-                        DBDictionary xDict = obj1 as DBDictionary;
+                        DBDictionary xDict = tm.GetObject(id, OpenMode.ForRead, false, false) as DBDictionary;
                         if (null != xDict)
                         {
                             foreach (DBDictionaryEntry dde in xDict)
                             {
-                                System.Collections.DictionaryEntry acadDICTIONARYENTRY = dde;
                                 // The key comparison is exact and case-sensitive, and the first
                                 // match ends the scan.
-                                if (acadDICTIONARYENTRY.Key.ToString() == "ACAD_DIMASSOC")
+                                if (dde.Key == "ACAD_DIMASSOC")
                                 {
                                     associative = true;
                                     break;
